@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class BossContorl : EnamyContorl
+{
+	protected int MaxLifePoint;
+
+	protected void Start()
+	{
+		MaxLifePoint = HelthPoints;
+		base.Start();
+	}
+
+	private void Update()
+	{
+	}
+
+	protected virtual void BultHitMe(classBult theBult)
+	{
+		base.BultHitMe(theBult);
+		Debug.LogError("I AM HERE " + HelthPoints + "/" + MaxLifePoint + " = " + (int)((float)HelthPoints / (float)MaxLifePoint));
+		if ((float)HelthPoints / (float)MaxLifePoint < 0.2f)
+		{
+			GetComponent<Animator>().SetTrigger("LowLife");
+		}
+	}
+
+	public override void Die()
+	{
+		Object.FindObjectOfType<MainChara>().StageCompletedTrigger();
+		GetComponent<Animator>().SetTrigger("Die");
+	}
+
+	public void AfterAnimationDie()
+	{
+		base.Die();
+	}
+}

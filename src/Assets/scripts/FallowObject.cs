@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class FallowObject : aBehaviour
+{
+	public Transform target;
+
+	public bool LookAtTarget;
+
+	private void Start()
+	{
+		if (target == null)
+		{
+			target = Object.FindObjectOfType<MainChara>().transform;
+		}
+	}
+
+	private void Update()
+	{
+		base.transform.position = Vector3.MoveTowards(base.transform.position, target.position, 0.1f);
+		if (LookAtTarget)
+		{
+			Vector3 vector = -target.position + base.transform.position;
+			float z = Mathf.Atan2(vector.y, vector.x) * 57.29578f;
+			base.transform.GetChild(0).rotation = Quaternion.AngleAxis(z, Vector3.forward);
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class theBoomScript : MonoBehaviour
+{
+	public AudioClip BoomSound;
+
+	public BoomCarrior MotherShip;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	private void OnCollisionEnter2D(Collision2D col)
+	{
+		if (col.gameObject.layer == 6 && col.gameObject.tag == "Chara")
+		{
+			float num = Vector2.Distance(col.contacts[0].point, base.transform.position) * 2f;
+			Debug.LogError("Destance = " + ((int)num).ToString());
+			if ((int)num > 50)
+			{
+				num = 50f;
+			}
+			col.gameObject.GetComponentInParent<MainChara>().TakeHit(50 - (int)num);
+		}
+	}
+
+	public void Die()
+	{
+		MotherShip.CreateNewBoom();
+		Object.Destroy(base.gameObject);
+	}
+
+	public void PlayBoomSound()
+	{
+		LevelContorl levelContorl = Object.FindObjectOfType<LevelContorl>();
+		levelContorl.SFX_ExtraMouth.clip = BoomSound;
+		levelContorl.SFX_ExtraMouth.Play();
+	}
+}
