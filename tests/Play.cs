@@ -1,0 +1,31 @@
+// Shared steps for the tests: start the host in a scene, feed it the host's own commands, read the screen.
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Play
+{
+    protected Play() => PlayerPrefs.DeleteAll();
+
+    protected static void Start(string scene) => Scenes.Start(scene);
+
+    protected static void Run(string line) => Program.Run(line);
+
+    // A button held for one frame, then released for one.
+    protected static void Press(string button)
+    {
+        Run("1 " + button);
+        Run("");
+    }
+
+    protected static GameObject Find(string name) => GameObject.Find(name);
+
+    protected static T Find<T>(string name) => Find(name).GetComponent<T>();
+
+    protected static string Text(string name) => Find<TMP_Text>(name).text;
+
+    protected static string Scene => SceneManager.GetActiveScene().name;
+}
