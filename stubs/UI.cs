@@ -34,6 +34,12 @@ namespace UnityEngine.UI
     {
         public bool isOn;
         public bool interactable = true;
+
+        // A click on the toggle.
+        void OnPointerClick()
+        {
+            if (interactable) isOn = !isOn;
+        }
     }
 }
 

@@ -28,10 +28,10 @@ public static class Program
         switch (w.FirstOrDefault())
         {
             case "send":
-                GameObject.Find(w[1]).SendMessage(w[2], w.Length < 4 ? null : int.TryParse(w[3], out var n) ? n : w[3]);
+                Find(w[1]).SendMessage(w[2], w.Length < 4 ? null : int.TryParse(w[3], out var n) ? n : w[3]);
                 return;
             case "collide":
-                Collide(GameObject.Find(w[1]), GameObject.Find(w[2]), w.ElementAtOrDefault(3));
+                Collide(Find(w[1]), Find(w[2]), w.ElementAtOrDefault(3));
                 return;
         }
         var counted = int.TryParse(w.FirstOrDefault(), out var frames);
@@ -39,6 +39,14 @@ public static class Program
         Input.Hold(held.Where(x => !x.Contains('=')),
             held.Where(x => x.Contains('=')).ToDictionary(x => x.Split('=')[0], x => float.Parse(x.Split('=')[1], CultureInfo.InvariantCulture)));
         Engine.Step(counted ? frames : 1);
+    }
+
+    // An active object by name; `name#n` is the n-th (from 0) of the active objects that share that name.
+    public static GameObject Find(string name)
+    {
+        var at = name.Split('#');
+        return at.Length == 1 ? GameObject.Find(name)
+            : UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == at[0]).ElementAt(int.Parse(at[1])).gameObject;
     }
 
     // A contact from physics: <obj> is told of <other>; its own collider is the child named <collider>, or itself.
