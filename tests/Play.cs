@@ -1,6 +1,7 @@
 // Shared steps for the tests: start the host in a scene, feed it the host's own commands, read the screen.
 using TMPro;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -20,6 +21,17 @@ public abstract class Play
         Run("1 " + button);
         Run("");
     }
+
+    // Level1 with the tutorial skipped and closed, so that the plan spawns.
+    protected static MainChara StartLevel()
+    {
+        Start("Level1");
+        Press("Cancel");
+        Press("Submit");
+        return Find<MainChara>("MainChara");
+    }
+
+    protected static T[] All<T>() where T : Object => Object.FindObjectsOfType<T>();
 
     protected static GameObject Find(string name) => GameObject.Find(name);
 

@@ -632,6 +632,7 @@ public class MainChara : MonoBehaviour
     {
         pnlPuseMenu.SetActive(false);
         Time.timeScale = 1;
+        pnlPauseIsOne = false;
     }
 
     public void cmdPuseGame()
