@@ -31,6 +31,22 @@ public abstract class Play
         return Find<MainChara>("MainChara");
     }
 
+    // An enemy as its prefab holds it (the host's Scenes.Enemy) with these children, switched on beside the scene.
+    protected static T Enemy<T>(string name, params string[] children) where T : EnamyContorl
+    {
+        var e = Scenes.Enemy<T>(name);
+        foreach (var c in children) new GameObject(c).transform.SetParent(e.transform);
+        e.gameObject.SetActive(true);
+        return e;
+    }
+
+    // The player fires once and the shot touches the target (or its child collider).
+    protected static void Shoot(string target, string collider = "")
+    {
+        Press("MainFire");
+        Run("collide " + target + " MainFire(Clone) " + collider);
+    }
+
     protected static T[] All<T>() where T : Object => Object.FindObjectsOfType<T>();
 
     protected static GameObject Find(string name) => GameObject.Find(name);

@@ -40,7 +40,7 @@ public static partial class Scenes
     }
 
     // A prefab: held under an inactive root that is never switched on; its clones are live.
-    static GameObject Prefab(string name) => New(name, prefabs);
+    public static GameObject Prefab(string name) => New(name, prefabs);
 
     static T Add<T>(string name, GameObject parent = null) where T : Component => New(name, parent).AddComponent<T>();
 

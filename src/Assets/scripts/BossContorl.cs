@@ -14,7 +14,7 @@ public class BossContorl : EnamyContorl
 	{
 	}
 
-	protected virtual void BultHitMe(classBult theBult)
+	protected override void BultHitMe(classBult theBult)
 	{
 		base.BultHitMe(theBult);
 		Debug.LogError("I AM HERE " + HelthPoints + "/" + MaxLifePoint + " = " + (int)((float)HelthPoints / (float)MaxLifePoint));
