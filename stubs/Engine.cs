@@ -97,9 +97,10 @@ namespace UnityEngine
         internal static void DestroyNow(GameObject go)
         {
             if (go.destroyed) return;
-            foreach (var g in Tree(go).ToList()) { g.destroyed = true; objects.Remove(g); dueDestroys.Remove(g); }
+            var tree = Tree(go).ToList();
+            foreach (var g in tree) { g.destroyed = true; objects.Remove(g); dueDestroys.Remove(g); }
             go.transform.parentT?.children.Remove(go.transform);
-            foreach (var g in Tree(go).ToList())
+            foreach (var g in tree)
                 foreach (var c in g.components)
                 {
                     c.destroyed = true;
