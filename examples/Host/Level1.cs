@@ -123,8 +123,7 @@ public static partial class Scenes
         var canvas = New("HelpCanvas");
         var help = canvas.AddComponent<GameHelp>();
         help.HelpCanvas = canvas.AddComponent<Canvas>();
-        help.MsgText = Text("txtHelpMsg", canvas, "Hello pilot! Shall I show you around?");
-        help.MsgText.gameObject.AddComponent<AnimationText>().theTextControl = help.MsgText;
+        help.MsgText = Typed("txtHelpMsg", canvas, "Hello pilot! Shall I show you around?");
         help.MsgText.gameObject.AddComponent<Animator>();
         help.NextButton = Text("txtNextButton", canvas, "Yes please");
         help.SkipButton = Text("txtSkipButton", canvas, "No thanks");

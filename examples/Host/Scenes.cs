@@ -51,6 +51,14 @@ public static partial class Scenes
         return t;
     }
 
+    // A text typed letter by letter.
+    static TMP_Text Typed(string name, GameObject parent, string text)
+    {
+        var t = Text(name, parent, text);
+        t.gameObject.AddComponent<AnimationText>().theTextControl = t;
+        return t;
+    }
+
     static Slider Slider(string name, GameObject parent, float min, float max)
     {
         var s = Add<Slider>(name, parent);

@@ -1,6 +1,5 @@
 // The Story scene: Story_UI_Contorl with the timeline's director, the story teller's text box (typed by
 // AnimationText) and the loading panel. The timeline's pause signal is `send Story PuseForUserInput`.
-using TMPro;
 using UnityEngine;
 using UnityEngine.Playables;
 
@@ -10,8 +9,7 @@ public static partial class Scenes
     {
         MainCamera();
         var canvas = New("Canvas");
-        var box = Text("StoryTellerTextBox", canvas, "...");
-        box.gameObject.AddComponent<AnimationText>().theTextControl = box;
+        var box = Typed("StoryTellerTextBox", canvas, "...");
         box.gameObject.AddComponent<Animator>();
         var story = Add<Story_UI_Contorl>("Story", canvas);
         story.gameObject.AddComponent<PlayableDirector>();

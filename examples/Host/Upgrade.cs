@@ -3,7 +3,6 @@
 // pnlNeedMats; pnlCreatedWeapons (WeopenInventory) with the weapon tile "OneItem"; the drop-for-combine prefab.
 // The drops saved in PlayerPrefs (by Level1) are what the panel shows.
 using System.Linq;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -68,14 +67,6 @@ public static partial class Scenes
         Add<Image>("imgSelected", ui.aDropObjectForCombine);
         Text("txtNeeded", ui.aDropObjectForCombine, "?");
         Text("txtOwned", ui.aDropObjectForCombine, "0");
-    }
-
-    // A text typed letter by letter.
-    static TMP_Text Typed(string name, GameObject parent, string text)
-    {
-        var t = Text(name, parent, text);
-        t.gameObject.AddComponent<AnimationText>().theTextControl = t;
-        return t;
     }
 
     // A hidden panel with the six fixed children (the first is the locator) that come before its items.
