@@ -92,11 +92,12 @@ public class BonusTests : Play
         Assert.Null(Find("Drop3(Clone)"));
         Assert.Equal(Scenes.DropNames[3], chara.CollectedDropsNames.Peek());
         Assert.Equal("CollectDrop", chara.MyMousthSounder.clip.name);
-        var ground = new GameObject("Ground") { tag = "Ground" };
-        var drop = Object.Instantiate(Scenes.Drop(4));
+        var drop = Object.Instantiate(Scenes.Drop(4)).transform;
         Run("collide Drop4(Clone) Ground");
-        Assert.Equal(ground.transform, drop.transform.parent);
+        Assert.Equal(Find("Ground").transform, drop.parent);
+        var x = drop.position.x;
         Run("495");
+        Assert.Equal(x - 49.5f, drop.position.x, 0.01f);
         Assert.NotNull(Find("Drop4(Clone)"));
         Run("10");
         Assert.Null(Find("Drop4(Clone)"));

@@ -163,10 +163,10 @@ public class EnemyTests : Play
     [Fact]
     public void GearBossThrowsGearsSpendsPointsByHealthAndCompletesTheStage()
     {
-        StartLevel();
+        var chara = StartLevel();
         var boss = Object.Instantiate(Find<Level1>("Level").LevelBoss).GetComponent<GearBossController>();
         Run("100");
-        Assert.Equal(boss.transform.GetChild(3).position, Find("SmallGear2(Clone)").transform.position);
+        Assert.Equal(boss.transform.position, Find("SmallGear2(Clone)").transform.position);
         Run("301");
         Assert.True(Triggered(boss, "Gard"));
         boss.PointsToSpend = 8;
@@ -180,7 +180,10 @@ public class EnemyTests : Play
         Run("send GearBoss(Clone) MainFire");
         Assert.NotNull(Find("HugeGear(Clone)"));
         Run("send GearBoss(Clone) CharageUP");
-        Assert.Equal(4, boss.HittingDamage);
+        Run("collide GearBoss(Clone) Chara");
+        Run("");
+        Assert.Equal(6, chara.CurrentHealthPoints);
+        Assert.Null(Find("lblStageCompleted"));
         Run("send GearBoss(Clone) ChargeDown");
         Assert.Equal(1, boss.HittingDamage);
         Shoot("GearBoss(Clone)", "Armed");

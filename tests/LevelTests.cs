@@ -84,18 +84,14 @@ public class LevelTests : Play
     {
         var chara = StartLevel();
         Run("1 MainFire");
-        Assert.Equal(1, Count("MainFire(Clone)"));
+        Assert.Equal(2, Count("MainFire(Clone)"));
         Run("60 MainFire");
-        Assert.Equal(11, Count("MainFire(Clone)"));
+        Assert.Equal(22, Count("MainFire(Clone)"));
+        Run("50");
+        Assert.NotNull(Find("PassiveFire(Clone)"));
         Run("40 ScondrayFire");
         Assert.Equal(1, Count("SecondryShot(Clone)"));
-        chara.ChangePassiveWeopen(Scenes.Bullet<BasicFire>("PassiveShot"), chara.theHugeGun);
-        Run("50");
-        Assert.Equal(1, Count("PassiveShot(Clone)"));
 
-        chara.MyPet1 = new GameObject("Pet");
-        chara.MyPet1.AddComponent<smlRobo>().FireLocator = chara.MyPet1;
-        chara.MyPet1.GetComponent<smlRobo>().Owner = chara.gameObject;
         chara.BostWeponFireBy(2);
         Run("100");
         Press("MainFire");

@@ -49,18 +49,12 @@ public class MoverTests : Play
     public void PetTrailBackgroundsCameraAndRemovals()
     {
         var chara = StartLevel();
-        var pet = Mover<smlRobo>("Pet", 0, 0);
-        pet.Owner = chara.gameObject;
         Run("40 Horizontal=1");
-        Assert.Equal(chara.transform.position.x - 29 * 0.6f, pet.transform.position.x, 0.01f);
+        Assert.Equal(chara.transform.position.x - 29 * 0.6f, Find("MyPet1").transform.position.x, 0.01f);
 
-        var loop = Mover<BackGroundContorl>("Loop", 0, 0, "A", "B", "C");
-        loop.GroundImage = loop.gameObject;
-        loop.transform.GetChild(0).position = new Vector3(-99.5f, 0, 0);
-        loop.transform.GetChild(2).position = new Vector3(200, 0, 0);
-        var sky = Mover<BackGroundMover>("Sky", 0, 0, "Piece");
-        Find("Piece").AddComponent<SpriteRenderer>().transform.localScale = new Vector3(10, 1, 1);
-        Find("Piece").transform.position = new Vector3(-118.8f, 0, 0);
+        var loop = Find("Grounds").transform;
+        loop.GetChild(0).position = new Vector3(-99.5f, 0, 0);
+        Find("Cloud0").transform.position = new Vector3(-109.8f, 0, 0);
         var pan = Mover<CamerController>("Pan", 0, 0);
         pan.speed = 10;
         pan.clampRight = 1;
@@ -73,8 +67,8 @@ public class MoverTests : Play
         Run("send Killed killMe");
         Run("20 RightArrow");
         for (var i = 0; i < 6; i++) gun.FireWeapon(new Vector2(0, 0), Quaternion.identity);
-        Assert.InRange(loop.transform.GetChild(0).position.x, 190, 200);
-        Assert.InRange(Find("Piece").transform.position.x, 100, 110);
+        Assert.InRange(loop.GetChild(0).position.x, 190, 200);
+        Assert.InRange(Find("Cloud0").transform.position.x, 100, 110);
         Assert.InRange(pan.transform.position.x, 1, 1.2f);
         Assert.Null(Find("Killed"));
         Assert.Null(Find("Lost"));

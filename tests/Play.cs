@@ -40,11 +40,12 @@ public abstract class Play
         return e;
     }
 
-    // The player fires once and the shot touches the target (or its child collider).
+    // The player fires once and the gun's shot touches the target (or its child collider); the pet's shot is taken away.
     protected static void Shoot(string target, string collider = "")
     {
         Press("MainFire");
         Run("collide " + target + " MainFire(Clone) " + collider);
+        Object.Destroy(Program.Find("MainFire(Clone)#1"));
     }
 
     protected static T[] All<T>() where T : Object => Object.FindObjectsOfType<T>();

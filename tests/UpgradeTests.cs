@@ -84,10 +84,20 @@ public class UpgradeTests : Play
         Assert.Equal("Unknown", Text("txtResultName"));
         Assert.NotNull(Find("butSelectItem"));
 
+        // The same drops again show what is left, and too few make nothing.
+        Run("send Canvas cmdSelectItem");
+        Run("send Canvas CloseHaveItem");
+        Run("");
+        Assert.Equal(new[] { "1", "1", "0", "0" }, Texts("txtOwned"));
+        Run("send Canvas cmdCombinDrops");
+        Run("send Canvas cmdCombinDrops");
+        Assert.Equal(1, PlayerPrefs.GetInt("Laser Beam"));
+
         // Drops 5 and 6 stay ticked: they make nothing.
         Run("send Canvas cmdSelectItem");
         Tick(1, 4);
         Run("send Canvas CloseHaveItem");
+        Run("");
         Run("send Canvas cmdCombinDrops");
         Assert.Equal("NOTHING", Text("txtResultName"));
         Assert.Equal(2, Texts("txtOwned").Length);

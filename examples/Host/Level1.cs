@@ -1,5 +1,6 @@
 // The Level1 scene: the level with the prefabs its plan spawns (five gear kinds, the gear boss, the bonus
-// selector), the player with its gun, shield and HUD, the pause and loading panels, and the tutorial (GameHelp).
+// selector), the player with its gun, shield, pet and HUD, the pause and loading panels, the tutorial (GameHelp),
+// the ground and the sky.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -39,8 +40,9 @@ public static partial class Scenes
         var boss = Enemy<GearBossController>("GearBoss", prefabs);
         boss.HelthPoints = 100;
         boss.KillScore = 1000;
-        boss.transform.position = new Vector3(60, 0, 0);
+        boss.DieOnHit = false;
         foreach (var part in new[] { "Armed", "Body", "Charge", "GearMuzzle" }) New(part, boss.gameObject);
+        boss.transform.position = new Vector3(60, 0, 0);
         boss.SecondryGearAttack = Enumerable.Range(0, 3).Select(i => Gear<StrightMove>("SmallGear" + i, 30 + 10 * i).gameObject).ToArray();
         boss.MainFireBult = Gear<StrightMove>("HugeGear", 25, drops[10], drops[11]).gameObject;
         boss.AssampleSound = Clip("Assemble");
@@ -58,9 +60,21 @@ public static partial class Scenes
         bonus.onDieClip = Clip("BonusTaken");
         level.TheBunusWeopnSelection = selector;
 
-        var player = Player();
+        Player();
         Help(level);
-        player.transform.position = new Vector3(-60, 0, 0);
+
+        // The ground: its pieces loop from the last one's place; drops that land on one ride it.
+        var ground = Add<BackGroundContorl>("Grounds");
+        ground.GroundImage = ground.gameObject;
+        for (var i = 0; i < 3; i++)
+        {
+            var piece = New("Ground", ground.gameObject);
+            piece.tag = "Ground";
+            piece.transform.position = new Vector3(100 * i, -45, 0);
+        }
+        var sky = New("Sky");
+        sky.AddComponent<BackGroundMover>();
+        for (var i = 0; i < 3; i++) Add<SpriteRenderer>("Cloud" + i, sky).transform.position = new Vector3(80 * i - 60, 30, 0);
     }
 
     static GameObject Player()
@@ -86,6 +100,16 @@ public static partial class Scenes
         c.MainFire = Bullet<BasicFire>("MainFire");
         c.SecondryFire = Bullet<BasicFire>("SecondryShot");
         c.SecondryWeopnPart = c.theHugeGun;
+        player.transform.position = new Vector3(-60, 0, 0);
+
+        // The pet trails the player and fires with the main gun; the passive weapon fires from it.
+        var pet = Add<smlRobo>("MyPet1");
+        pet.Owner = player;
+        pet.FireLocator = New("FireLocator", pet.gameObject);
+        pet.transform.position = player.transform.position;
+        c.MyPet1 = pet.gameObject;
+        c.PassiveFire = Bullet<BasicFire>("PassiveFire");
+        c.PassiveFireingPart = pet.FireLocator;
 
         var hud = New("HUD");
         c.lblGameOver = Text("lblGameOver", hud, "GAME OVER");
@@ -174,11 +198,12 @@ public static partial class Scenes
         return b;
     }
 
+    // A drop prefab; placeholder rarity: every kill leaves one of its enemy's drops.
     public static aDrop Drop(int i)
     {
         var d = Prefab("Drop" + i).AddComponent<aDrop>();
         d.dropName = DropNames[i];
-        d.RarityPers = 1 + i % 3;
+        d.RarityPers = 5;
         d.gameObject.AddComponent<SpriteRenderer>().sprite = Art("Drop" + i);
         return d;
     }

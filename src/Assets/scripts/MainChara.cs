@@ -331,7 +331,6 @@ public class MainChara : MonoBehaviour
 
         GameObject aRef = Instantiate(PassiveFire, PassiveFireingPart.transform.position, Quaternion.identity);
         FireingCommonFuncion(aRef.GetComponent<classBult>());
-        SecondryFireCoolDown = SecondryFireCoolDownLimt;
     }
 
     void FireingCommonFuncion(classBult theBult)

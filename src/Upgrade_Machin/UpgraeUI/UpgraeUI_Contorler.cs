@@ -247,7 +247,7 @@ public class UpgraeUI_Contorler : MonoBehaviour
                     selectedDrops.Add(theOwnDropsPanlContorl.DropPictures[i].GetComponent<aDrop>());
                     GameObject theSelection = GameObject.Instantiate(aDropObjectForCombine, SelectedDropsContianer.transform);
                     theSelection.transform.GetChild(0).GetComponent<Image>().sprite=theOwnDropsPanlContorl.DropPictures[i].GetComponent<SpriteRenderer>().sprite;
-                    theSelection.transform.GetChild(2).GetComponent<TMP_Text>().text = theOwnDropsPanlContorl.DropPictures[i].GetComponent<aDrop>().count.ToString();
+                    theSelection.transform.GetChild(2).GetComponent<TMP_Text>().text = theOwnDropsPanlContorl.AllItems[i].GetComponent<aDrop>().count.ToString();
                     theSelection.transform.localPosition = new Vector3(123 + SelectedIndex * 353, -72, 0);
                     SelectedIndex++;
                     if (SelectedIndex > 4)
