@@ -125,6 +125,7 @@ namespace UnityEngine
         public static float Atan2(float y, float x) => MathF.Atan2(y, x);
         public static float Floor(float f) => MathF.Floor(f);
         public static int FloorToInt(float f) => (int)MathF.Floor(f);
+        public static int CeilToInt(float f) => (int)MathF.Ceiling(f);
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
         public static float Clamp01(float value) => Clamp(value, 0f, 1f);
     }

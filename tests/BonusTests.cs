@@ -80,6 +80,11 @@ public class BonusTests : Play
         Assert.Equal("0", Text("txtBultDamage"));
         Assert.Equal(0, Alpha("PowerBar0"));
         Assert.Equal("1", Text("txtItem2Count"));
+        StartLevel();
+        for (var i = 0; i < 4; i++) Take(4);
+        Assert.Null(Find("BonusSelector(Clone)"));
+        Assert.Equal("8", Text("txtBultDamage"));
+        Assert.Equal(1, Alpha("PowerBar5"));
     }
 
     [Fact]

@@ -158,6 +158,9 @@ public class EnemyTests : Play
         Assert.Equal(3, shot.gameObject.layer);
         Run("50");
         Assert.Equal(2, All<EnemyBulet>().Length);
+        Object.Instantiate(Find<Level1>("Level").EnamySpritsList[1]).GetComponent<aFireEnamy>().FireRate = 3;
+        Run("7");
+        Assert.Equal(5, All<EnemyBulet>().Length);
     }
 
     [Fact]
@@ -195,10 +198,14 @@ public class EnemyTests : Play
         Shoot("GearBoss(Clone)");
         Assert.True(Triggered(boss, "LowLife"));
         boss.HelthPoints = 1;
+        chara.PlayerScore = 3000;
         Shoot("GearBoss(Clone)");
         Run("");
         Assert.NotNull(Find("lblStageCompleted"));
         Assert.True(Triggered(boss, "Die"));
+        var ap = PlayerPrefs.GetInt("AP");
+        Shoot("GearBoss(Clone)");
+        Assert.Equal(ap, PlayerPrefs.GetInt("AP"));
         Run("send GearBoss(Clone) AfterAnimationDie");
         Run("");
         Assert.Null(Find("GearBoss(Clone)"));

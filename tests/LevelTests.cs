@@ -134,7 +134,12 @@ public class LevelTests : Play
         Touch(1);
         Assert.Equal("3", Text("txtHealthPoint"));
         Assert.True(chara.DamageSmoke.isPlaying);
-        Touch(2);
+        Touch(1);
+        Spawn(0);
+        Run("collide GreenGear(Clone) Chara");
+        Run("collide GreenGear(Clone) Chara");
+        Run("1 MainFire");
+        var shots = Count("MainFire(Clone)");
         var x = chara.transform.position.x;
         Run("10 Horizontal=1");
         Assert.Equal(x, chara.transform.position.x);
@@ -142,6 +147,18 @@ public class LevelTests : Play
         Assert.Null(Find("Chara"));
         Assert.Null(Find("Robo"));
         Assert.Equal(1, PlayerPrefs.GetInt(Scenes.DropNames[2]));
+        // Dead: the second touch of that frame and the held fire do nothing, and the pause menu still answers.
+        Assert.Equal(-1, chara.CurrentHealthPoints);
+        Assert.True(Count("MainFire(Clone)") <= shots);
+        Press("PauseGame");
+        Assert.NotNull(Find("txtPause"));
+
+        // Nine bars share any maximum health.
+        chara = StartLevel();
+        chara.MaxHealthPoints = chara.CurrentHealthPoints = 20;
+        Touch(1);
+        Assert.Equal(0, Find<Image>("LifeBar0").color.a);
+        Assert.Equal(1, Find<Image>("LifeBar1").color.a);
     }
 
     [Theory]

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class StoryTests : Play
@@ -7,16 +8,19 @@ public class StoryTests : Play
     {
         Start("Story");
         var lines = Find<Story_UI_Contorl>("Story").StoryText;
+        Find<AnimationText>("StoryTellerTextBox").PeriodLong = 2;
         foreach (var line in lines[..^1])
         {
             Run("send Story PuseForUserInput");
             Run("1 MainFire");
             Run("8");
             var shown = Text("StoryTellerTextBox");
-            Assert.InRange(shown.Length, 2, line.Length - 2);
+            Assert.InRange(shown.Length, 2, 3);
             Assert.StartsWith(shown, line);
             Run("100 MainFire");
             Assert.Equal(line, Text("StoryTellerTextBox"));
+            Run("200");
+            Assert.True(Find<Animator>("StoryTellerTextBox").GetBool("StartFading"));
         }
         Run("send Story PuseForUserInput");
         Run("1 MainFire");

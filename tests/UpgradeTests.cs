@@ -137,6 +137,16 @@ public class UpgradeTests : Play
             Assert.Null(Find("pnlDisable"));
         }
 
+        // All sixteen known: three pages, the third with four tiles in their own places.
+        foreach (var r in Find<UpgraeUI_Contorler>("Canvas").AllRecipies) PlayerPrefs.SetInt(r.wName, 0);
+        Start("Upgrade");
+        Run("");
+        Run("send Canvas ShowCreatedWeapons");
+        Run("send pnlCreatedWeapons cmdButtonNext");
+        Run("send pnlCreatedWeapons cmdButtonNext");
+        Assert.Equal(new[] { "Improve Brain", "Improve Engine", "Big Boom", "Basic Bullet" }, Texts("txtWeaponName"));
+        Assert.Equal(4, All<Transform>("OneItem(Clone)").Select(t => t.position).Distinct().Count());
+
         Run("send Canvas CloseUpgrade");
         Run("5");
         Assert.Equal("MainMun", Scene);

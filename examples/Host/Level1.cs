@@ -148,7 +148,6 @@ public static partial class Scenes
         var help = canvas.AddComponent<GameHelp>();
         help.HelpCanvas = canvas.AddComponent<Canvas>();
         help.MsgText = Typed("txtHelpMsg", canvas, "Hello pilot! Shall I show you around?");
-        help.MsgText.gameObject.AddComponent<Animator>();
         help.NextButton = Text("txtNextButton", canvas, "Yes please");
         help.SkipButton = Text("txtSkipButton", canvas, "No thanks");
         help.TheLevelContorl = level;

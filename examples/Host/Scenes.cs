@@ -51,10 +51,11 @@ public static partial class Scenes
         return t;
     }
 
-    // A text typed letter by letter.
+    // A text typed letter by letter, whose animator fades it out.
     static TMP_Text Typed(string name, GameObject parent, string text)
     {
         var t = Text(name, parent, text);
+        t.gameObject.AddComponent<Animator>();
         t.gameObject.AddComponent<AnimationText>().theTextControl = t;
         return t;
     }

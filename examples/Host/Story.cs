@@ -10,7 +10,6 @@ public static partial class Scenes
         MainCamera();
         var canvas = New("Canvas");
         var box = Typed("StoryTellerTextBox", canvas, "...");
-        box.gameObject.AddComponent<Animator>();
         var story = Add<Story_UI_Contorl>("Story", canvas);
         story.gameObject.AddComponent<PlayableDirector>();
         story.StoryText = new[] { "The gears came from the sky.", "One biogun was left to stop them.", "Now it is your turn." };

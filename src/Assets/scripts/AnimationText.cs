@@ -24,7 +24,6 @@ public class AnimationText : MonoBehaviour
             theTextControl.text = "";
         }
         PeriodCount = 0;
-        PeriodLong = 1;
         CurrentLetterToWrite = 0;
         TextAnimation = true;
         StartFadeOut = false;
@@ -64,15 +63,14 @@ public class AnimationText : MonoBehaviour
                     {
                         PeriodCount = 0;
                         TextAnimation = false;
-                        StartFadeOut = false;
-                        PeriodLong = BEFORE_FADEOUT_TIME;
+                        StartFadeOut = true;
                     }
                 }
             }
         }
         else if (StartFadeOut)
         {
-            if(PeriodCount < PeriodLong)
+            if(PeriodCount < BEFORE_FADEOUT_TIME)
             {
                 PeriodCount++;
             }

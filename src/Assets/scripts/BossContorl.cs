@@ -26,6 +26,7 @@ public class BossContorl : EnamyContorl
 
 	public override void Die()
 	{
+		Hitable = false;
 		Object.FindObjectOfType<MainChara>().StageCompletedTrigger();
 		GetComponent<Animator>().SetTrigger("Die");
 	}

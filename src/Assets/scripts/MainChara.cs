@@ -143,8 +143,24 @@ public class MainChara : MonoBehaviour
         float moveMagntude = Mathf.Clamp01(theMoveVector.magnitude);
         theMoveVector.Normalize();
 
+        //システムボタン制御
+        if (Input.GetButtonDown("PauseGame"))
+        {
+            cmdPuseGame();
+        }
+        //ポーズ画面用のコントロール
+        if (Input.GetButtonDown("PassaiveON") && pnlPauseIsOne)
+        {
+            cmdRestartLevel();
+        }
+        if(Input.GetButtonDown("Cancel") && pnlPauseIsOne)
+        {
+            cmdExitToMainMun();
+        }
+
         if (Chara == null)
         {
+            OpenFire = false;
             return;
         }
 
@@ -218,21 +234,6 @@ public class MainChara : MonoBehaviour
 
 
         UpdateUI();
-
-        //システムボタン制御
-        if (Input.GetButtonDown("PauseGame"))
-        {
-            cmdPuseGame();
-        }
-        //ポーズ画面用のコントロール
-        if (Input.GetButtonDown("PassaiveON") && pnlPauseIsOne)
-        {
-            cmdRestartLevel();
-        }
-        if(Input.GetButtonDown("Cancel") && pnlPauseIsOne)
-        {
-            cmdExitToMainMun();
-        }
     }
 
 
@@ -405,7 +406,7 @@ public class MainChara : MonoBehaviour
 
         if(oldBost < WeponBost)
         {
-            for(int i = 0; i < WeponBost; i++)
+            for(int i = 0; i < WeponBost && i < 6; i++)
             {
                 PowerBar.transform.GetChild(i).GetComponent<Image>().color = new Color(1,1,1,1);
             }
@@ -416,7 +417,7 @@ public class MainChara : MonoBehaviour
             {
                 PowerBar.transform.GetChild(i).GetComponent<Image>().color = new Color(1, 1, 1,0);
             }
-            for (int i = 0; i < WeponBost; i++)
+            for (int i = 0; i < WeponBost && i < 6; i++)
             {
                 PowerBar.transform.GetChild(i).GetComponent<Image>().color = new Color(1, 1, 1,1);
             }
@@ -484,6 +485,7 @@ public class MainChara : MonoBehaviour
     public void Die()
     {
         GameOver();
+        Hitable = false;
 
         Destroy(Chara);
         Destroy(Robo);
@@ -573,9 +575,9 @@ public class MainChara : MonoBehaviour
     public void UpdateLifeBar()
     {
 
-        float healthPrct = MaxHealthPoints / 9;
+        float healthPrct = 9f / MaxHealthPoints;
 
-        int hideBarNum = (int)((MaxHealthPoints - CurrentHealthPoints) * healthPrct);
+        int hideBarNum = Mathf.CeilToInt((MaxHealthPoints - CurrentHealthPoints) * healthPrct);
 
 
         for (int i = 0; i < hideBarNum; i++)

@@ -29,6 +29,7 @@ public class OwnDropsPanlContorl : PageChanger
                 DropPictures[i].GetComponent<SpriteRenderer>().sprite;
 
             aDrop tpRef = DropPictures[i].GetComponent<aDrop>();
+            theRef.GetComponent<aDrop>().dropName = DropPictures[i].GetComponent<aDrop>().dropName;
 
             if (PlayerPrefs.HasKey(tpRef.dropName))
             {
@@ -40,7 +41,6 @@ public class OwnDropsPanlContorl : PageChanger
                 tpRef.count = PlayerPrefs.GetInt(tpRef.dropName);
 
                 //drop拒否ABILITYのためにcountを変更
-                theRef.GetComponent<aDrop>().dropName = DropPictures[i].GetComponent<aDrop>().dropName;
                 theRef.GetComponent<aDrop>().count = PlayerPrefs.GetInt(tpRef.dropName);
                 theRef.GetComponent<aDrop>().PlayerPref_ID = DropPictures[i].GetComponent<aDrop>().PlayerPref_ID;
 

@@ -15,7 +15,7 @@ public class WaveMove : aBehaviour
 
 	private void Update()
 	{
-		Vector3 vector = new Vector3(qDirection.x, 5f * Mathf.Sin(base.transform.position.x / 6f), 0f);
+		Vector3 vector = new Vector3(qDirection.x, waveHight * Mathf.Sin(base.transform.position.x / wavePeriod), 0f);
 		if (LeftMove)
 		{
 			base.transform.position -= vector * travalSpeed * Time.deltaTime;

@@ -27,7 +27,7 @@ public class aFireEnamy : MonoBehaviour
 		if (FireOnRate)
 		{
 			FirePeriod++;
-			if (FirePeriod == FireRate)
+			if (FirePeriod >= FireRate)
 			{
 				FireGuns();
 				FirePeriod = 0;

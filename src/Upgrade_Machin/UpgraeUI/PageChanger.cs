@@ -33,7 +33,7 @@ public class PageChanger : MonoBehaviour
     }
     public void ArrangeItems()
     {
-        pageCount = Mathf.FloorToInt((float)AllItems.Count / 6) - 1;
+        pageCount = Mathf.CeilToInt((float)AllItems.Count / 6) - 1;
         
         int ax = 0, ay = 0;
         for (int l = 0; l < AllItems.Count; l++)
@@ -45,7 +45,7 @@ public class PageChanger : MonoBehaviour
                 ay = 0;
                 ax = 1;
             }
-            if (l == 5)
+            if (l % 6 == 5)
             {
                 ax = 0;
                 ay = 0;
@@ -73,7 +73,7 @@ public class PageChanger : MonoBehaviour
         {
             transform.GetChild(i).gameObject.SetActive(false);
         }
-        for (int i =6+CurrentPage*6; i < 12+(CurrentPage*6); i++)
+        for (int i =6+CurrentPage*6; i < 12+(CurrentPage*6) && i < AllItems.Count+6; i++)
         {
            
             transform.GetChild(i).gameObject.SetActive(true);

@@ -110,7 +110,7 @@ public class UpgraeUI_Contorler : MonoBehaviour
         AfterCreatingBasicRecipe(recid);
         recid++;
 
-        AllRecipies.Add(new WeoponRecipy("Basic Bullet", "The most simple bullet that your biogun can fire. Can be equipped as any weapon.", createListOfDrops(new int[] { 2,8  }, new int[] { 1,1 }, AllDrops), theWeaponSprites[8], aHandlerRef));
+        AllRecipies.Add(new WeoponRecipy("Basic Bullet", "The most simple bullet that your biogun can fire. Can be equipped as any weapon.", createListOfDrops(new int[] { 2,8  }, new int[] { 1,1 }, AllDrops), theWeaponSprites[15], aHandlerRef));
         AllRecipies[AllRecipies.Count - 1].IncreseCount(1);
         AllRecipies[AllRecipies.Count - 1].EqupedWith[0] = true;
         AllRecipies[AllRecipies.Count - 1].EqupedWith[1] = true;
@@ -296,7 +296,7 @@ public class UpgraeUI_Contorler : MonoBehaviour
     public void cmdNewRecipy()
     {
         pnlNeedMats.transform.GetChild(2).GetComponent<TMP_Text>().text = "unknown";
-        txtStartButton.text = "Check Recipyrecipe";
+        txtStartButton.text = "Check Recipe";
         imgComingImage.GetComponentInParent<Image>().sprite = nullImage;
         txtResultDescripation.GetComponent<TMP_Text>().text = "Unknown";
         txtResultName.GetComponent<TMP_Text>().text = "Unknown";

@@ -55,7 +55,7 @@ public class Level1 : LevelContorl {
         createLineOfEnamy(QID, Count, ROUND_INPLACE_GEAR, new Vector3(xRandLoc, yRnadLoc), false, togather);
     }
     void JumpingGears (int QID = 1, bool togather = false, int Count = 12) {
-        createLineOfEnamy(QID, Count, JUMPING_SIN_GEAR, Vector3.zero, true, false);
+        createLineOfEnamy(QID, Count, JUMPING_SIN_GEAR, Vector3.zero, true, togather);
     }
 
 }

@@ -73,6 +73,7 @@ public class WeoponRecipy : WeaponInfo {
     public void AddDropsNeeded(aDrop[] neededDrops) {
         for(int i = 0; i < neededDrops.Length; i++) {
             dropsNeeded[i] = new RecipySingleItem(neededDrops[i].PlayerPref_ID, neededDrops[i].dropName, neededDrops[i].count);
+            dropsNeeded[i].DropImage = neededDrops[i].GetComponent<SpriteRenderer>().sprite;
         }
         HashValue = createHashValue();
     }
@@ -102,7 +103,7 @@ public class WeoponRecipy : WeaponInfo {
         GameObject theHandler = Instantiate(NeededDropShowHandler, PnalToShoOn);
         for(int i = 0; i < 4; i++) {
             if(i < dropsNeeded.Length) {
-                theHandler.transform.GetChild(i).GetChild(0).GetComponent<Image>().sprite = InfoHoderReal.transform.GetChild(0).GetChild(0).GetComponent<Image>().sprite;
+                theHandler.transform.GetChild(i).GetChild(0).GetComponent<Image>().sprite = dropsNeeded[i].DropImage;
                 theHandler.transform.GetChild(i).GetChild(1).GetComponent<TMP_Text>().text = dropsNeeded[i].DropsCountNeeded.ToString();
                 theHandler.transform.GetChild(i).GetChild(2).gameObject.SetActive(false);
                 theHandler.transform.GetChild(i).gameObject.SetActive(true);
@@ -117,6 +118,7 @@ public class RecipySingleItem {
     public int DropPrefID;
     public string DropName;
     public int DropsCountNeeded;
+    public Sprite DropImage;
 
     public RecipySingleItem(int DID, string dName, int dCount) {
         DropName = dName;
