@@ -55,20 +55,20 @@ public class SystmSettingContorl : MonoBehaviour
     }
     public void MasterAudioChanage()
     {
-        float a = ((sldMaster.value / 80) * 100) + 100;
-        txtMasterValuem.text = a.ToString("0.0")+"%";
+        float percent = ((sldMaster.value / 80) * 100) + 100;
+        txtMasterValuem.text = percent.ToString("0.0")+"%";
         TheAudioMixter.SetFloat("MasterValume", sldMaster.value);
     }
     public void MusicAudioChanage()
     {
-        float a = ((sldMusic.value / 80) * 100) + 100;
-        txtMusicValuem.text = a.ToString("0.0") + "%";
+        float percent = ((sldMusic.value / 80) * 100) + 100;
+        txtMusicValuem.text = percent.ToString("0.0") + "%";
         TheAudioMixter.SetFloat("MusicValume", sldMusic.value);
     }
     public void SfxAudioChanage()
     {
-        float a = ((sldSFX.value / 80) * 100) + 100;
-        txtSFXValuem.text = a.ToString("0.0") + "%";
+        float percent = ((sldSFX.value / 80) * 100) + 100;
+        txtSFXValuem.text = percent.ToString("0.0") + "%";
         TheAudioMixter.SetFloat("SFXValume", sldSFX.value);
     }
     //--------------------Hardness---------------------//

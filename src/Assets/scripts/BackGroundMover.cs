@@ -37,8 +37,8 @@ public class BackGroundMover : MonoBehaviour
 	{
 		for (int i = 0; i < GroundObjects.Length; i++)
 		{
-			float x = GroundObjects[i].GetComponent<Renderer>().bounds.size.x;
-			if (GroundObjects[i].position.x < 0f - x - screenBoundry.x - (float)ScreenMarginAmount)
+			float groundWidth = GroundObjects[i].GetComponent<Renderer>().bounds.size.x;
+			if (GroundObjects[i].position.x < 0f - groundWidth - screenBoundry.x - (float)ScreenMarginAmount)
 			{
 				GroundObjects[i].position = new Vector3(StartPostionOutOfTheScreen, GroundObjects[i].position.y, 0f);
 			}

@@ -43,11 +43,11 @@ public class BoomCarrior : EnamyContorl
 
 	public void CreateNewBoom()
 	{
-		GameObject obj = Object.Instantiate(NewBoomPrefab, boomOrginalLocion, Quaternion.identity, base.transform);
-		obj.transform.localPosition = new Vector3(0f, -0.4f, 0f);
-		obj.transform.GetChild(0).GetComponent<theBoomScript>().MotherShip = this;
+		GameObject newBoom = Object.Instantiate(NewBoomPrefab, boomOrginalLocion, Quaternion.identity, base.transform);
+		newBoom.transform.localPosition = new Vector3(0f, -0.4f, 0f);
+		newBoom.transform.GetChild(0).GetComponent<theBoomScript>().MotherShip = this;
 		GetComponentInParent<StrightMove>().travalSpeed -= 3f;
-		theBoomCarriorRef = obj;
+		theBoomCarriorRef = newBoom;
 	}
 
 	private void OnCollisionEnter2D(Collision2D collision)

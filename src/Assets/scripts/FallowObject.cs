@@ -19,9 +19,9 @@ public class FallowObject : aBehaviour
 		base.transform.position = Vector3.MoveTowards(base.transform.position, target.position, 0.1f);
 		if (LookAtTarget)
 		{
-			Vector3 vector = -target.position + base.transform.position;
-			float z = Mathf.Atan2(vector.y, vector.x) * 57.29578f;
-			base.transform.GetChild(0).rotation = Quaternion.AngleAxis(z, Vector3.forward);
+			Vector3 fromTarget = -target.position + base.transform.position;
+			float angle = Mathf.Atan2(fromTarget.y, fromTarget.x) * 57.29578f;
+			base.transform.GetChild(0).rotation = Quaternion.AngleAxis(angle, Vector3.forward);
 		}
 	}
 }

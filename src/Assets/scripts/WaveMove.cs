@@ -15,14 +15,14 @@ public class WaveMove : aBehaviour
 
 	private void Update()
 	{
-		Vector3 vector = new Vector3(qDirection.x, waveHight * Mathf.Sin(base.transform.position.x / wavePeriod), 0f);
+		Vector3 waveDirection = new Vector3(qDirection.x, waveHight * Mathf.Sin(base.transform.position.x / wavePeriod), 0f);
 		if (LeftMove)
 		{
-			base.transform.position -= vector * travalSpeed * Time.deltaTime;
+			base.transform.position -= waveDirection * travalSpeed * Time.deltaTime;
 		}
 		else
 		{
-			base.transform.position += vector * travalSpeed * Time.deltaTime;
+			base.transform.position += waveDirection * travalSpeed * Time.deltaTime;
 		}
 	}
 

@@ -46,10 +46,10 @@ public class WeponActivetionTime : MonoBehaviour
 		}
 		if (CurrentBunsWeopnObject.Type == 2)
 		{
-			float num = PlayerHandler.GetComponent<MainChara>().ShildHitPoints;
-			float num2 = num / 30f;
-			int num3 = (int)Mathf.Floor((float)PartsCounts * num2);
-			for (int i = 0; i < PartsCounts - num3; i++)
+			float shieldHitPoints = PlayerHandler.GetComponent<MainChara>().ShildHitPoints;
+			float shieldLeft = shieldHitPoints / 30f;
+			int partsShown = (int)Mathf.Floor((float)PartsCounts * shieldLeft);
+			for (int i = 0; i < PartsCounts - partsShown; i++)
 			{
 				ClockParts.GetChild(i).GetComponent<Image>().color = new Color(1f, 1f, 1f, 0f);
 			}
@@ -67,28 +67,28 @@ public class WeponActivetionTime : MonoBehaviour
 			{
 				NumberOfActivationPeriodCollected--;
 				CurrentBunsWeopnObject.deActiveWeopn();
-				MainChara component = PlayerHandler.GetComponent<MainChara>();
+				MainChara thePlayer = PlayerHandler.GetComponent<MainChara>();
 				switch (ClockID)
 				{
 				case 0:
-					component.Item0Count--;
+					thePlayer.Item0Count--;
 					break;
 				case 1:
-					component.Item1Count--;
+					thePlayer.Item1Count--;
 					break;
 				case 2:
-					component.Item2Count--;
+					thePlayer.Item2Count--;
 					break;
 				}
-				component.UpdateUI();
+				thePlayer.UpdateUI();
 				PeriodCounter = 0;
 				ClockParts.GetChild(PartsCounts - 1).GetComponent<Image>().color = new Color(1f, 1f, 1f, 0f);
 			}
 			else
 			{
-				float num4 = (float)PeriodCounter / (float)CurrentBunsWeopnObject.StanderActivationPeriod;
-				int num5 = (int)Mathf.Floor((float)PartsCounts * num4);
-				for (int j = 0; j < num5; j++)
+				float periodPassed = (float)PeriodCounter / (float)CurrentBunsWeopnObject.StanderActivationPeriod;
+				int partsHidden = (int)Mathf.Floor((float)PartsCounts * periodPassed);
+				for (int j = 0; j < partsHidden; j++)
 				{
 					ClockParts.GetChild(j).GetComponent<Image>().color = new Color(1f, 1f, 1f, 0f);
 				}

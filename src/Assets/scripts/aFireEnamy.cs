@@ -39,9 +39,9 @@ public class aFireEnamy : MonoBehaviour
 	{
 		for (int i = 0; i < FireGun.Length; i++)
 		{
-			Component component = Object.Instantiate(FireBult, FireGun[i].transform.position, FireGun[i].transform.rotation);
-			component.GetComponent<BultMove>().travalSpeed = BultSpeed;
-			component.gameObject.layer = 3;
+			classBult aBult = Object.Instantiate(FireBult, FireGun[i].transform.position, FireGun[i].transform.rotation);
+			aBult.GetComponent<BultMove>().travalSpeed = BultSpeed;
+			aBult.gameObject.layer = 3;
 		}
 	}
 }

@@ -18,13 +18,13 @@ public class theBoomScript : MonoBehaviour
 	{
 		if (col.gameObject.layer == 6 && col.gameObject.tag == "Chara")
 		{
-			float num = Vector2.Distance(col.contacts[0].point, base.transform.position) * 2f;
-			Debug.LogError("Destance = " + ((int)num).ToString());
-			if ((int)num > 50)
+			float distance = Vector2.Distance(col.contacts[0].point, base.transform.position) * 2f;
+			Debug.LogError("Destance = " + ((int)distance).ToString());
+			if ((int)distance > 50)
 			{
-				num = 50f;
+				distance = 50f;
 			}
-			col.gameObject.GetComponentInParent<MainChara>().TakeHit(50 - (int)num);
+			col.gameObject.GetComponentInParent<MainChara>().TakeHit(50 - (int)distance);
 		}
 	}
 

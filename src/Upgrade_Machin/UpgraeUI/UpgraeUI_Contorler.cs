@@ -127,13 +127,13 @@ public class UpgraeUI_Contorler : MonoBehaviour
     }
     private aDrop[] createListOfDrops(int[] dorpsIDs, int[] dropsCount,aDrop[] FullList)
     {
-        aDrop[]a = new aDrop[dorpsIDs.Length];
+        aDrop[] theDrops = new aDrop[dorpsIDs.Length];
         for (int i=0;i<dorpsIDs.Length;i++)
         {
-            a[i] = FullList[dorpsIDs[i]];
-            a[i].count = dropsCount[i];
+            theDrops[i] = FullList[dorpsIDs[i]];
+            theDrops[i].count = dropsCount[i];
         }
-        return a;
+        return theDrops;
     }
     private void AfterCreatingBasicRecipe(int RecipeID)
     {
