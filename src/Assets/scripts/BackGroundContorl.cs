@@ -26,7 +26,7 @@ public class BackGroundContorl : MonoBehaviour
 		for (int i = 0; i < NumberOfGroundObjects; i++)
 		{
 			base.transform.GetChild(i).position -= base.transform.right * MoveSpeed * Time.deltaTime;
-			if (base.transform.GetChild(i).position.x < (float)(-ScreenExit_X_Location))
+			if (base.transform.GetChild(i).position.x < -ScreenExit_X_Location)
 			{
 				base.transform.GetChild(i).position = startPos;
 			}

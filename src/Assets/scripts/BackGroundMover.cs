@@ -17,7 +17,7 @@ public class BackGroundMover : MonoBehaviour
 	private void Start()
 	{
 		screenBoundry = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, Camera.main.transform.position.z));
-		StartPostionOutOfTheScreen = screenBoundry.x + (float)ScreenMarginAmount;
+		StartPostionOutOfTheScreen = screenBoundry.x + ScreenMarginAmount;
 		GroundObjects = new Transform[base.transform.childCount];
 		for (int i = 0; i < GroundObjects.Length; i++)
 		{
@@ -38,7 +38,7 @@ public class BackGroundMover : MonoBehaviour
 		for (int i = 0; i < GroundObjects.Length; i++)
 		{
 			float groundWidth = GroundObjects[i].GetComponent<Renderer>().bounds.size.x;
-			if (GroundObjects[i].position.x < 0f - groundWidth - screenBoundry.x - (float)ScreenMarginAmount)
+			if (GroundObjects[i].position.x < 0f - groundWidth - screenBoundry.x - ScreenMarginAmount)
 			{
 				GroundObjects[i].position = new Vector3(StartPostionOutOfTheScreen, GroundObjects[i].position.y, 0f);
 			}

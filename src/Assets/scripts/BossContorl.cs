@@ -17,8 +17,8 @@ public class BossContorl : EnamyContorl
 	protected override void BultHitMe(classBult theBult)
 	{
 		base.BultHitMe(theBult);
-		Debug.LogError("I AM HERE " + HelthPoints + "/" + MaxLifePoint + " = " + (int)((float)HelthPoints / (float)MaxLifePoint));
-		if ((float)HelthPoints / (float)MaxLifePoint < 0.2f)
+		Debug.LogError("I AM HERE " + HelthPoints + "/" + MaxLifePoint + " = " + (int)((float)HelthPoints / MaxLifePoint));
+		if ((float)HelthPoints / MaxLifePoint < 0.2f)
 		{
 			GetComponent<Animator>().SetTrigger("LowLife");
 		}

@@ -8,7 +8,6 @@ public class BultMove : MonoBehaviour
 
 	private void Start()
 	{
-		_ = base.transform.position;
 	}
 
 	private void Update()

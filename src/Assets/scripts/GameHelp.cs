@@ -56,7 +56,7 @@ public class GameHelp : MonoBehaviour
 		}
 		if (StepID == 9)
 		{
-			TheLevelContorl.GetComponent<LevelContorl>().PlaceWeoponSelector(1);
+			TheLevelContorl.PlaceWeoponSelector(1);
 		}
 	}
 
@@ -84,7 +84,7 @@ public class GameHelp : MonoBehaviour
 
 	private void CloseTheHelpObject()
 	{
-		TheLevelContorl.GetComponent<LevelContorl>().SpownOn = true;
+		TheLevelContorl.SpownOn = true;
 		HelpCanvas.gameObject.SetActive(value: false);
 	}
 }

@@ -101,7 +101,7 @@ public class GearBossController : BossContorl
 		{
 			GearID = Random.Range(0, SecondryGearAttack.Length);
 		}
-		Vector3 position = base.transform.GetChild(3).transform.position;
+		Vector3 position = base.transform.GetChild(3).position;
 		Object.Instantiate(SecondryGearAttack[GearID], position, Quaternion.identity);
 	}
 

@@ -336,9 +336,9 @@ public class MainChara : MonoBehaviour
 
     void FireingCommonFuncion(classBult theBult)
     {
-        theBult.GetComponent<classBult>().GunnerRef = gameObject;
+        theBult.GunnerRef = gameObject;
         //パワーアップコリジョンを追加
-        theBult.GetComponent<classBult>().DamageDoing += WeponBost;
+        theBult.DamageDoing += WeponBost;
 
         //硬化されているかどうかを判定
         if (WeponBost > 0)
@@ -430,7 +430,7 @@ public class MainChara : MonoBehaviour
     public void StartShild()
     {
         
-            SheildRef.gameObject.SetActive(true);
+            SheildRef.SetActive(true);
             SheildRef.GetComponent<Animator>().SetTrigger("Start");
             ShildHitPoints = 10;
         

@@ -16,7 +16,7 @@ public class PlayerEnterDetect : MonoBehaviour
 	{
 		if (col.gameObject.layer == 6 && col.gameObject.tag == "Chara")
 		{
-			MotherShip.GetComponent<BoomCarrior>().DropBoomSignleResived(base.transform.gameObject);
+			MotherShip.GetComponent<BoomCarrior>().DropBoomSignleResived(base.gameObject);
 		}
 	}
 }

@@ -5,7 +5,6 @@ public class SpridBult : classBult
 	private void Start()
 	{
 		base.Start();
-		_ = base.transform.rotation.eulerAngles;
 	}
 
 	private void Update()

@@ -48,7 +48,7 @@ public class WeponActivetionTime : MonoBehaviour
 		{
 			float shieldHitPoints = PlayerHandler.GetComponent<MainChara>().ShildHitPoints;
 			float shieldLeft = shieldHitPoints / 30f;
-			int partsShown = (int)Mathf.Floor((float)PartsCounts * shieldLeft);
+			int partsShown = (int)Mathf.Floor(PartsCounts * shieldLeft);
 			for (int i = 0; i < PartsCounts - partsShown; i++)
 			{
 				ClockParts.GetChild(i).GetComponent<Image>().color = new Color(1f, 1f, 1f, 0f);
@@ -86,8 +86,8 @@ public class WeponActivetionTime : MonoBehaviour
 			}
 			else
 			{
-				float periodPassed = (float)PeriodCounter / (float)CurrentBunsWeopnObject.StanderActivationPeriod;
-				int partsHidden = (int)Mathf.Floor((float)PartsCounts * periodPassed);
+				float periodPassed = (float)PeriodCounter / CurrentBunsWeopnObject.StanderActivationPeriod;
+				int partsHidden = (int)Mathf.Floor(PartsCounts * periodPassed);
 				for (int j = 0; j < partsHidden; j++)
 				{
 					ClockParts.GetChild(j).GetComponent<Image>().color = new Color(1f, 1f, 1f, 0f);

@@ -231,7 +231,7 @@ public class UpgraeUI_Contorler : MonoBehaviour
         {
             if (SelectedDropsContianer.childCount > 0)
             {
-                foreach (Transform RemovingObject in SelectedDropsContianer.transform)
+                foreach (Transform RemovingObject in SelectedDropsContianer)
                 {
                     GameObject.Destroy(RemovingObject.gameObject);
                 }
@@ -245,7 +245,7 @@ public class UpgraeUI_Contorler : MonoBehaviour
                 {
                     //Selected
                     selectedDrops.Add(theOwnDropsPanlContorl.DropPictures[i].GetComponent<aDrop>());
-                    GameObject theSelection = GameObject.Instantiate(aDropObjectForCombine, SelectedDropsContianer.transform);
+                    GameObject theSelection = GameObject.Instantiate(aDropObjectForCombine, SelectedDropsContianer);
                     theSelection.transform.GetChild(0).GetComponent<Image>().sprite=theOwnDropsPanlContorl.DropPictures[i].GetComponent<SpriteRenderer>().sprite;
                     theSelection.transform.GetChild(2).GetComponent<TMP_Text>().text = theOwnDropsPanlContorl.AllItems[i].GetComponent<aDrop>().count.ToString();
                     theSelection.transform.localPosition = new Vector3(123 + SelectedIndex * 353, -72, 0);
@@ -298,10 +298,10 @@ public class UpgraeUI_Contorler : MonoBehaviour
         pnlNeedMats.transform.GetChild(2).GetComponent<TMP_Text>().text = "unknown";
         txtStartButton.text = "Check Recipe";
         imgComingImage.GetComponentInParent<Image>().sprite = nullImage;
-        txtResultDescripation.GetComponent<TMP_Text>().text = "Unknown";
-        txtResultName.GetComponent<TMP_Text>().text = "Unknown";
+        txtResultDescripation.text = "Unknown";
+        txtResultName.text = "Unknown";
 
-        foreach (Transform RemovingObject in SelectedDropsContianer.transform)
+        foreach (Transform RemovingObject in SelectedDropsContianer)
         {
             GameObject.Destroy(RemovingObject.gameObject);
         }

@@ -50,15 +50,15 @@ public class WeopenInventory : PageChanger
         {
            if (WeaponID == -1)
             {
-                AllItems[i].gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                AllItems[i].gameObject.transform.GetChild(1).gameObject.SetActive(true);
-                AllItems[i].gameObject.transform.GetChild(2).gameObject.SetActive(false);
+                AllItems[i].transform.GetChild(0).gameObject.SetActive(true);
+                AllItems[i].transform.GetChild(1).gameObject.SetActive(true);
+                AllItems[i].transform.GetChild(2).gameObject.SetActive(false);
             }
             else
             {
-                AllItems[i].gameObject.transform.GetChild(0).gameObject.SetActive(theWeaponsInventory[i].canEqupedTo(WeaponID));
-                AllItems[i].gameObject.transform.GetChild(1).gameObject.SetActive(theWeaponsInventory[i].canEqupedTo(WeaponID));
-                AllItems[i].gameObject.transform.GetChild(2).gameObject.SetActive(theWeaponsInventory[i].canEqupedTo(WeaponID));
+                AllItems[i].transform.GetChild(0).gameObject.SetActive(theWeaponsInventory[i].canEqupedTo(WeaponID));
+                AllItems[i].transform.GetChild(1).gameObject.SetActive(theWeaponsInventory[i].canEqupedTo(WeaponID));
+                AllItems[i].transform.GetChild(2).gameObject.SetActive(theWeaponsInventory[i].canEqupedTo(WeaponID));
             }
         }
     }

@@ -49,7 +49,7 @@ public class EnamyContorl : MonoBehaviour {
         theBult.reduceLifeBy(HelthPoints);
         HelthPoints -= theBult.DamageDoing;
         if(HelthPoints <= 0) {
-            theBult.GetComponent<classBult>().GunnerRef.GetComponent<MainChara>().PlayerScore += KillScore;
+            theBult.GunnerRef.GetComponent<MainChara>().PlayerScore += KillScore;
             Die();
         } else {
             if(MyMouth != null) {

@@ -69,7 +69,7 @@ public class LevelContorl : MonoBehaviour {
             if(theEnamyPref.WaitingForPeriod == 0) {
 
                 if(SpownOn) {
-                    GameObject anamy = Instantiate(theEnamyPref.TheEnmySpriteRef, theEnamyPref.SponeLocation, Quaternion.identity);
+                    Instantiate(theEnamyPref.TheEnmySpriteRef, theEnamyPref.SponeLocation, Quaternion.identity);
                 }
 
                 if(theEnamyPref.WithPrevious) {

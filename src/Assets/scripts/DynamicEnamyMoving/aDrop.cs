@@ -29,7 +29,7 @@ public class aDrop : MonoBehaviour {
             gameObject.transform.SetParent(collision.transform);
         }
         if(collision.gameObject.tag == "Chara") {
-            collision.gameObject.GetComponentInParent<MainChara>().DropCollected(GetComponent<aDrop>());
+            collision.gameObject.GetComponentInParent<MainChara>().DropCollected(this);
             Destroy(gameObject);
         }
     }
