@@ -20,7 +20,7 @@ public class FallowObject : aBehaviour
 		if (LookAtTarget)
 		{
 			Vector3 fromTarget = -target.position + base.transform.position;
-			float angle = Mathf.Atan2(fromTarget.y, fromTarget.x) * 57.29578f;
+			float angle = Mathf.Atan2(fromTarget.y, fromTarget.x) * Mathf.Rad2Deg;
 			base.transform.GetChild(0).rotation = Quaternion.AngleAxis(angle, Vector3.forward);
 		}
 	}

@@ -70,23 +70,23 @@ public class GearBossController : BossContorl
 			GetComponent<Animator>().speed = 0.8f;
 			IntervalLong = 180;
 		}
-		if (PointsToSpend >= 10)
+		if (PointsToSpend >= FIRE_HUGE_GEAR)
 		{
-			PointsToSpend -= 10;
+			PointsToSpend -= FIRE_HUGE_GEAR;
 			FireHugeGear();
 		}
-		else if (PointsToSpend >= 5)
+		else if (PointsToSpend >= CHARGE_ATTACK)
 		{
-			PointsToSpend -= 5;
+			PointsToSpend -= CHARGE_ATTACK;
 			CharageAttack();
 		}
-		else if (PointsToSpend >= 2)
+		else if (PointsToSpend >= GARD_ON)
 		{
 			FireSmallGears();
 			GardON();
-			PointsToSpend -= 2;
+			PointsToSpend -= GARD_ON;
 		}
-		else if (PointsToSpend > 1)
+		else if (PointsToSpend > FIRE_NORMAL_GEAR)
 		{
 			FireSmallGears();
 			FireSmallGears();

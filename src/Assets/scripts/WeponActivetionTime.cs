@@ -44,7 +44,7 @@ public class WeponActivetionTime : MonoBehaviour
 		{
 			return;
 		}
-		if (CurrentBunsWeopnObject.Type == 2)
+		if (CurrentBunsWeopnObject.Type == BunsWeapon.SHIELD_ON)
 		{
 			float shieldHitPoints = PlayerHandler.GetComponent<MainChara>().ShildHitPoints;
 			float shieldLeft = shieldHitPoints / 30f;

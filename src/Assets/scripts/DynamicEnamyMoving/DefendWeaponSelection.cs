@@ -82,11 +82,11 @@ public class DefendWeaponSelection : MonoBehaviour {
         WeaponIcon.sprite = IconList[currentWeoponID];
         switch(currentWeoponID) {
             case WEPON_SPEED_UP:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.white;break;
-            case 1:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.blue;break;
-            case 2:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.red;break;
-            case 3:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.green;break;
-            case 4:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.yellow;break;
-            case 5:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.magenta;break;
+            case SPEED_UP:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.blue;break;
+            case SHIELD_ON:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.red;break;
+            case SPEED_DW:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.green;break;
+            case DAMAGE_UP:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.yellow;break;
+            case HEALTH_FULL:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.magenta;break;
             case 6:transform.GetChild(1).GetComponent<SpriteRenderer>().color = Color.gray;break;
         }
         IsChangingWeopnAllowed = true;

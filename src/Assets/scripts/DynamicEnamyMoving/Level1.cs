@@ -27,7 +27,7 @@ public class Level1 : LevelContorl {
         YellowGears(1); AddWaitingInstrcation(5);
         JumpingGears(1); AddWaitingInstrcation(5);
         for(int i = 0; i < 3; i++) {
-            createLineOfEnamy(1, 5, 4, Vector3.zero, true, true);
+            createLineOfEnamy(1, 5, JUMPING_SIN_GEAR, Vector3.zero, true, true);
         }
         for(int i = 0; i < 4; i++) {
             BlueTrain(2, false, 20);
