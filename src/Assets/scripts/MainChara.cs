@@ -99,7 +99,7 @@ public class MainChara : MonoBehaviour
     public GameObject pnlPuseMenu;
     public pnlLoadingController LoadingScreen;
 
-    bool pnlPauseIsOne;
+    bool pnlPauseIsOn;
 
     public GameObject MyPet1;
     public GameObject MyPet2;
@@ -149,11 +149,11 @@ public class MainChara : MonoBehaviour
             cmdPuseGame();
         }
         //ポーズ画面用のコントロール
-        if (Input.GetButtonDown("PassaiveON") && pnlPauseIsOne)
+        if (Input.GetButtonDown("PassaiveON") && pnlPauseIsOn)
         {
             cmdRestartLevel();
         }
-        if(Input.GetButtonDown("Cancel") && pnlPauseIsOne)
+        if(Input.GetButtonDown("Cancel") && pnlPauseIsOn)
         {
             cmdExitToMainMun();
         }
@@ -633,7 +633,7 @@ public class MainChara : MonoBehaviour
     {
         pnlPuseMenu.SetActive(false);
         Time.timeScale = 1;
-        pnlPauseIsOne = false;
+        pnlPauseIsOn = false;
     }
 
     public void cmdPuseGame()
@@ -641,6 +641,6 @@ public class MainChara : MonoBehaviour
         Debug.LogError("asdfasdfasdfasdfsadfdsafasdfsdafsdaf");
         Time.timeScale = 0;
         pnlPuseMenu.SetActive(true);
-        pnlPauseIsOne = true;
+        pnlPauseIsOn = true;
     }
 }

@@ -29,12 +29,12 @@ public class UpgraeUI_Contorler : MonoBehaviour
         pnlHaveItems.SetActive(false);
         pnlNeedMats.SetActive(false);
         pnlDisable.SetActive(false);
-        GameObject[] DorpObjects = pnlHaveItems.GetComponent<OwnDropsPanlContorl>().DropPictures;
-        aDrop[] AllDrops = new aDrop[DorpObjects.Length];
+        GameObject[] DropObjects = pnlHaveItems.GetComponent<OwnDropsPanlContorl>().DropPictures;
+        aDrop[] AllDrops = new aDrop[DropObjects.Length];
 
-        for ( int i=0;i< DorpObjects.Length;i++)
+        for ( int i=0;i< DropObjects.Length;i++)
         {
-            AllDrops[i] = DorpObjects[i].GetComponent<aDrop>();
+            AllDrops[i] = DropObjects[i].GetComponent<aDrop>();
         }
        
         int recid = 0;
@@ -125,12 +125,12 @@ public class UpgraeUI_Contorler : MonoBehaviour
         }
 
     }
-    private aDrop[] createListOfDrops(int[] dorpsIDs, int[] dropsCount,aDrop[] FullList)
+    private aDrop[] createListOfDrops(int[] dropsIDs, int[] dropsCount,aDrop[] FullList)
     {
-        aDrop[] theDrops = new aDrop[dorpsIDs.Length];
-        for (int i=0;i<dorpsIDs.Length;i++)
+        aDrop[] theDrops = new aDrop[dropsIDs.Length];
+        for (int i=0;i<dropsIDs.Length;i++)
         {
-            theDrops[i] = FullList[dorpsIDs[i]];
+            theDrops[i] = FullList[dropsIDs[i]];
             theDrops[i].count = dropsCount[i];
         }
         return theDrops;
@@ -146,8 +146,8 @@ public class UpgraeUI_Contorler : MonoBehaviour
     {
         if (txtStartButton.text == "Check Recipe")
         {
-            WeoponRecipy aRecipyFounfByUser = new WeoponRecipy("", "", selectedDrops.ToArray(), null,null);
-            int HashValue = aRecipyFounfByUser.HashValue;
+            WeoponRecipy aRecipyFoundByUser = new WeoponRecipy("", "", selectedDrops.ToArray(), null,null);
+            int HashValue = aRecipyFoundByUser.HashValue;
             bool wasNewRecipyFound = false;
             for(int i=0;i< AllRecipies.Count; i++)
             {

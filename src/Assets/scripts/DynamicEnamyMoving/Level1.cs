@@ -42,7 +42,7 @@ public class Level1 : LevelContorl {
 
     void GreenLine (int QID = 1, bool togather = false, int Count = 5) {
         RandomSponingPoint();
-        createLineOfEnamy(QID, Count, GREEN_GEAR, new Vector3(X_LOCATION_OUTSIDE_SCREEN, yRnadLoc), false, togather);
+        createLineOfEnamy(QID, Count, GREEN_GEAR, new Vector3(X_LOCATION_OUTSIDE_SCREEN, yRandLoc), false, togather);
     }
     void RedGears (int QID = 1, bool togather = false, int Count = 10) {
         createLineOfEnamy(QID, Count, RED_ARMED_GEAR, Vector3.zero, true, togather);
@@ -52,7 +52,7 @@ public class Level1 : LevelContorl {
     }
     void YellowGears (int QID = 1, bool togather = true, int Count = 5) {
         RandomSponingPoint();
-        createLineOfEnamy(QID, Count, ROUND_INPLACE_GEAR, new Vector3(xRandLoc, yRnadLoc), false, togather);
+        createLineOfEnamy(QID, Count, ROUND_INPLACE_GEAR, new Vector3(xRandLoc, yRandLoc), false, togather);
     }
     void JumpingGears (int QID = 1, bool togather = false, int Count = 12) {
         createLineOfEnamy(QID, Count, JUMPING_SIN_GEAR, Vector3.zero, true, togather);

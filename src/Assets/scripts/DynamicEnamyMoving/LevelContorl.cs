@@ -6,12 +6,12 @@ public class LevelContorl : MonoBehaviour {
     public int HardnessLevel = 1;
     public GameObject LevelBoss;
     //------------------------This are the Variabls that controle the enamy spunig
-    protected Queue<unSpownEnamy> EnamyToBePlaceStack1 = new Queue<unSpownEnamy>();
-    protected Queue<unSpownEnamy> EnamyToBePlaceStack2 = new Queue<unSpownEnamy>();
-    protected Queue<unSpownEnamy> EnamyToBePlaceStack3 = new Queue<unSpownEnamy>();
+    protected Queue<unSpownEnamy> EnamyToBePlaceQueue1 = new Queue<unSpownEnamy>();
+    protected Queue<unSpownEnamy> EnamyToBePlaceQueue2 = new Queue<unSpownEnamy>();
+    protected Queue<unSpownEnamy> EnamyToBePlaceQueue3 = new Queue<unSpownEnamy>();
     public bool SpownOn = true;
     protected float PeriodLength = 1; // In Seconds
-    protected float yRnadLoc; protected float xRandLoc;
+    protected float yRandLoc; protected float xRandLoc;
     protected const int X_LOCATION_OUTSIDE_SCREEN = 120;
     //-------------------This region are the Audio Controling Variables
     public AudioClip LevelBGM;
@@ -78,7 +78,7 @@ public class LevelContorl : MonoBehaviour {
             } else {
                 WaitingCountQ[QueID - 1] = theEnamyPref.WaitingForPeriod;
             }
-        } else if(EnamyToBePlaceStack1.Count == 0 && EnamyToBePlaceStack2.Count == 0 && EnamyToBePlaceStack3.Count == 0 && !BossSpowned) {
+        } else if(EnamyToBePlaceQueue1.Count == 0 && EnamyToBePlaceQueue2.Count == 0 && EnamyToBePlaceQueue3.Count == 0 && !BossSpowned) {
             Instantiate(LevelBoss);
             GetComponent<AudioSource>().clip = BossBGM;
             GetComponent<AudioSource>().Play();
@@ -88,7 +88,7 @@ public class LevelContorl : MonoBehaviour {
 
     //-------- This Function places the thoes location on graph of X-Y Coodinate
     protected void RandomSponingPoint() {
-        yRnadLoc = Random.Range(-30f, 30f);
+        yRandLoc = Random.Range(-30f, 30f);
         xRandLoc = Random.Range(-40f, 50f);
     }
 
@@ -100,7 +100,7 @@ public class LevelContorl : MonoBehaviour {
         for(int i = 0; i < LineSize; i++) {
             if(RandomLocation) {
                 RandomSponingPoint();
-                queRef.Enqueue(new unSpownEnamy(EnamySpritsList[enamyTypeID], new Vector3(X_LOCATION_OUTSIDE_SCREEN, yRnadLoc, 0), Togather));
+                queRef.Enqueue(new unSpownEnamy(EnamySpritsList[enamyTypeID], new Vector3(X_LOCATION_OUTSIDE_SCREEN, yRandLoc, 0), Togather));
             } else {
                 queRef.Enqueue(new unSpownEnamy(EnamySpritsList[enamyTypeID], SpownAt, Togather));
             }
@@ -122,13 +122,13 @@ public class LevelContorl : MonoBehaviour {
     private ref Queue<unSpownEnamy> getTheQueRef(int QueID) {
         switch(QueID) {
             case 1:
-                return ref EnamyToBePlaceStack1;
+                return ref EnamyToBePlaceQueue1;
             case 2:
-                return ref EnamyToBePlaceStack2;
+                return ref EnamyToBePlaceQueue2;
             case 3:
-                return ref EnamyToBePlaceStack3;
+                return ref EnamyToBePlaceQueue3;
             default:
-                return ref EnamyToBePlaceStack1;
+                return ref EnamyToBePlaceQueue1;
         }
     }
 

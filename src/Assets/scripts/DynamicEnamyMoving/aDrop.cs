@@ -9,9 +9,9 @@ public class aDrop : MonoBehaviour {
     public int count = 1;
     public bool ShouldDie = true;
     
-    public aDrop (string TheName, string theDescriptoinEN, float Rarity = 0.5f) {
+    public aDrop (string TheName, string theDescriptionEN, float Rarity = 0.5f) {
         dropName = TheName;
-        DescriptionEng = theDescriptoinEN;
+        DescriptionEng = theDescriptionEN;
     }
     void Start () {
         if(ShouldDie) {
